@@ -1,0 +1,32 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class LoadTitleScript : MonoBehaviour {
+	// Use this for initialization
+	void Start () {
+		this.transform.position = new Vector3 (0, SceneGeneralScript.top - 3, 0);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		this.transform.position = new Vector3 (0, SceneGeneralScript.top - 3, 0);
+
+		if (Input.GetMouseButtonDown(0)){
+			
+			RaycastHit hit; 
+			
+			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition); 
+			
+			if( Physics.Raycast(ray.origin, ray.direction, out hit, 100))
+			{
+				if (hit.transform.tag == "Tutorial")
+				{
+					print("hit tutorial");
+
+					SceneManager.LoadScene("TileScene");
+
+				}
+			}
+		}
+	}
+}
