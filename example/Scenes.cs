@@ -51,10 +51,10 @@ public static class Scenes {
 		tiles.NPCR = Enemy("NPCR", true, 0, bulletR, bulletL);
 		tiles.NPCL = Enemy("NPCL", false, 1, bulletR, bulletL);
 
-		Make("BottomWall").AddComponent<BottomWallScript>().Brick = Brick("BottomBrick", 2.5f, 3).transform;
-		Make("LeftWall").AddComponent<LeftWallScript2>().Brick = Brick("LeftBrick", 2.5f, 2.5f).transform;
+		Make("BottomWall").AddComponent<BottomWallScript>().Brick = Brick("BottomBrick", 2.5f, 3);
+		Make("LeftWall").AddComponent<LeftWallScript2>().Brick = Brick("LeftBrick", 2.5f, 2.5f);
 		var right = Make("RightWall").AddComponent<RightWallScript2>();
-		right.Brick = Brick("RightBrick", 4, 2.5f).transform;
+		right.Brick = Brick("RightBrick", 4, 2.5f);
 		right.Quit = Template(Make("Quit", 0, 0, 1, 2.5f, "Quit", true)).transform;
 
 		Trigger(Make("Lava", 0, -45, 300, 30)).AddComponent<LavaScript>().lavaspeed = 1;
