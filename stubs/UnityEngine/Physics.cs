@@ -23,10 +23,11 @@ namespace UnityEngine {
 		// Moves axis by axis; an axis that would run into a solid collider is not moved. Grounded when a downward move was stopped.
 		public void Move(Vector3 motion) {
 			isGrounded = false;
+			var solid = Object.FindObjectsOfType<Collider>().Where(c => c != this && c.enabled && !c.isTrigger).ToArray();
 			for (int i = 0; i < 3; i++) {
 				var position = transform.position;
 				position[i] += motion[i];
-				if (Object.FindObjectsOfType<Collider>().Any(c => c != this && c.enabled && !c.isTrigger && c.Overlaps(position, this)))
+				if (solid.Any(c => c.Overlaps(position, this)))
 					isGrounded |= i == 1 && motion.y < 0;
 				else
 					transform.position = position;
