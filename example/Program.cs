@@ -40,12 +40,15 @@ public static class Program {
 				Point(new Vector3(float.Parse(words[1]), float.Parse(words[2]), 0));
 				break;
 			case "click":
-				var target = words.Length > 1 ? Host.scene.FirstOrDefault(g => g.name == words[1]) : null;
-				if (words.Length > 1 && target == null) Console.WriteLine("no object " + words[1]);
-				else {
-					if (target != null) Point(target.transform.position);
-					Input.mouseDown = true;
+				if (words.Length > 1) {
+					var target = Host.scene.FirstOrDefault(g => g.name == words[1]);
+					if (target == null) {
+						Console.WriteLine("no object " + words[1]);
+						break;
+					}
+					Point(target.transform.position);
 				}
+				Input.mouseDown = true;
 				break;
 			case "state":
 				Console.WriteLine("scene " + Host.sceneName);

@@ -55,7 +55,7 @@ public static class Scenes {
 		Make("LeftWall").AddComponent<LeftWallScript2>().Brick = Brick("LeftBrick", 2.5f, 2.5f);
 		var right = Make("RightWall").AddComponent<RightWallScript2>();
 		right.Brick = Brick("RightBrick", 4, 2.5f);
-		right.Quit = Template(Make("Quit", 0, 0, 1, 2.5f, "Quit", true)).transform;
+		right.Quit = Door();
 
 		Trigger(Make("Lava", 0, -45, 300, 30)).AddComponent<LavaScript>().lavaspeed = 1;
 	}
@@ -64,12 +64,11 @@ public static class Scenes {
 		Make("General").AddComponent<GeneralScript>();
 		MainCamera();
 		var brick = Brick("Brick", 2.5f, 3);
-		var door = Template(Make("Quit", 0, 0, 1, 2.5f, "Quit", true)).transform;
 		Make("Bottom").AddComponent<TutorBottom>().Brick = brick;
 		Make("LeftWall").AddComponent<LeftWallScript>().Brick = brick;
 		var right = Make("RightWall").AddComponent<RightWallScript>();
 		right.Brick = brick;
-		right.Quit = door;
+		right.Quit = Door();
 		Player(-3.5f);
 		Make("Lava", 0, 0, 300, 30).AddComponent<_avaScript>().lavaspeed = 1;
 	}
@@ -101,6 +100,9 @@ public static class Scenes {
 	}
 
 	static Transform Brick(string name, float width, float height) => Template(Make(name, 0, 0, width, height, "WALL", true)).transform;
+
+	// The Quit door that the right wall scripts set among the bricks.
+	static Transform Door() => Template(Make("Quit", 0, 0, 1, 2.5f, "Quit", true)).transform;
 
 	// A template (prefab) stays out of the scene; its copies join it.
 	static GameObject Template(GameObject g) {
