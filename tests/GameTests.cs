@@ -123,7 +123,8 @@ public class GameTests {
 
 	[Fact]
 	public void PlayerStandsRunsJumpsAndSteers() {
-		Start("click Play\nframes 150");
+		// A platform built on the player's tile, under its feet, does not hold it; once out of it, the player lands on it.
+		Start("click Play\nframes 150\npress E\nframes 1\nrelease E\npoint -1.67 -8.75\nframes 2\nclick\nframes 2\npoint 0 20");
 		var player = Named("Player").transform;
 		var animator = player.GetComponent<Animator>();
 		Assert.Equal(-9f, player.position.y, 1);
@@ -139,7 +140,8 @@ public class GameTests {
 		Assert.True(player.position.x < x && player.position.y > -8);
 		Run("frames 100");
 		Assert.False(animator.GetBool("Jump"));
-		Assert.Equal(-9f, player.position.y, 1);
+		var platform = Named("Platform(Clone)").transform;
+		Assert.Equal(platform.position.y + platform.localScale.y / 2 + 1, player.position.y, 2);
 		Run("press W\nframes 3\nrelease W");
 		Assert.True(animator.GetBool("Jump"));
 	}

@@ -20,10 +20,11 @@ namespace UnityEngine {
 	public class CharacterController : Collider {
 		public bool isGrounded;
 
-		// Moves axis by axis; an axis that would run into a solid collider is not moved. Grounded when a downward move was stopped.
+		// Moves axis by axis; an axis that would run into a solid collider is not moved, and one that it already stands in
+		// (a piece built on it) does not hold it. Grounded when a downward move was stopped.
 		public void Move(Vector3 motion) {
 			isGrounded = false;
-			var solid = Object.FindObjectsOfType<Collider>().Where(c => c != this && c.enabled && !c.isTrigger).ToArray();
+			var solid = Object.FindObjectsOfType<Collider>().Where(c => c != this && c.enabled && !c.isTrigger && !c.Overlaps(transform.position, this)).ToArray();
 			for (int i = 0; i < 3; i++) {
 				var position = transform.position;
 				position[i] += motion[i];
