@@ -10,6 +10,7 @@ public class BottomWallScript : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		xvalue = 2.50f;
+		numBricks = 0;
 		BrickPlace = new Vector3(GeneralScript.left-43.7f, GeneralScript.bottom-1.50f,0); //start at bottom left corner 
 
 	}

@@ -14,6 +14,7 @@ public class LeftWallScript2 : MonoBehaviour {
 		
 		//Clone wall objects to outlint left and right border of screen
 		yvalue = 2.50f;
+		numBricks = 0;
 		BrickPlace = new Vector3(GeneralScript.left+1f, GeneralScript.bottom, 0);
 		
 	}

@@ -7,6 +7,7 @@ public class RightWallScript2 : MonoBehaviour {
 	private float yvalue;
 	public Vector3 BrickPlace;
 	public float numBricks;
+	private Vector3 brickScale;
 	
 	// Use this for initialization
 	void Start () {
@@ -14,7 +15,7 @@ public class RightWallScript2 : MonoBehaviour {
 		//Clone wall objects to outlint left and right border of screen
 		BrickPlace = new Vector3(GeneralScript.right-1f, GeneralScript.bottom, 0);
 		yvalue = 2.50f;
-		Brick.transform.localScale = new Vector3(Brick.transform.localScale.x/4, Brick.transform.localScale.y, Brick.transform.localScale.z);
+		brickScale = new Vector3(Brick.transform.localScale.x/4, Brick.transform.localScale.y, Brick.transform.localScale.z);
 		
 	}
 	
@@ -24,7 +25,7 @@ public class RightWallScript2 : MonoBehaviour {
 		//gradually build a wall on the right side of the screen
 		if (numBricks < 100) {
 			//build the wall out of bricks
-			Instantiate (Brick, BrickPlace, transform.rotation);
+			Instantiate (Brick, BrickPlace, transform.rotation).localScale = brickScale;
 			BrickPlace = new Vector3 (GeneralScript.right - 1f, BrickPlace.y + yvalue, 0);
 			numBricks++;
 			print (numBricks);

@@ -8,9 +8,9 @@ using Xunit;
 
 // Each test starts the program as a user does and types its input commands; the scenes are example/'s.
 public class GameTests {
-	// The scripts' counters and flags are static, and the engine is global: each test sets them back as a new start has them.
+	// The scripts' flags are static, and the engine is global: each test sets them back as a new start has them.
 	static void Start(string commands) {
-		BottomWallScript.numBricks = LeftWallScript2.numBricks = TutorBottom.numBricks = GeneralScript.BUILD = 0;
+		GeneralScript.BUILD = 0;
 		CharacterScript.moveRight = true;
 		Input.held.Clear();
 		UnityEngine.Random.InitState(7);
@@ -77,8 +77,17 @@ public class GameTests {
 		Assert.Equal(50, All("BottomBrick(Clone)").Length);
 		Assert.Equal(100, All("LeftBrick(Clone)").Length);
 		Assert.Equal(90, All("RightBrick(Clone)").Length);
+		// A quarter of the template's width; the template itself stays as it is.
+		Assert.All(All("RightBrick(Clone)"), t => Assert.Equal(1, t.localScale.x));
+		Assert.Equal(4, All<RightWallScript2>()[0].Brick.localScale.x);
 		Assert.Equal(Enumerable.Range(0, 10).Select(k => -10 + 2.5f * (10 * k + 5)), All("Quit(Clone)").Select(t => t.position.y));
+		// Played again after the game is over, a scene lays its walls again.
+		Host.Load("GameOverScene");
+		Run("frames 1\nclick Back\nframes 2\nclick Play\nframes 150");
+		Assert.Equal(new[] { 50, 100 }, new[] { "BottomBrick(Clone)", "LeftBrick(Clone)" }.Select(n => All(n).Length));
 		Start("click Tutorial\nframes 60");
+		Host.Load("TutorialScene");
+		Run("frames 60");
 		Assert.Equal(50, All("Brick(Clone)").Length);
 	}
 

@@ -10,6 +10,7 @@ public class TutorBottom : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         xvalue = 2.5f;
+        numBricks = 0;
         BrickPlace = new Vector3 (GeneralScript.left - 43.7f, GeneralScript.bottom, 0);
 	}
 	
