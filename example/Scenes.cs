@@ -32,7 +32,7 @@ public static class Scenes {
 		Make("General").AddComponent<GeneralScript>().gameObject.AddComponent<AudioSource>();
 		var camera = MainCamera();
 		var player = Player(-5);
-		camera.AddComponent<_ameraScript>().character = player.transform;
+		camera.AddComponent<CameraScript>().character = player.transform;
 
 		var tiles = Make("Tiles").AddComponent<TileScript>();
 		var tile = Template(Make("Tile", collider: true));

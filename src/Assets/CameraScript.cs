@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class _ameraScript : MonoBehaviour {
+public class CameraScript : MonoBehaviour {
 	public Transform character;
 	public float smoothTime = 1.0f;	//Time interval to adjust smoothly
 	
