@@ -70,7 +70,7 @@ public static class Scenes {
 		right.Brick = brick;
 		right.Quit = Door();
 		Player(-3.5f);
-		Make("Lava", 0, 0, 300, 30).AddComponent<_avaScript>().lavaspeed = 1;
+		Make("Lava", 0, 0, 300, 30).AddComponent<TutorLava>().lavaspeed = 1;
 	}
 
 	// Above the bottom wall: it lands on it once the wall script has laid the bricks below it.

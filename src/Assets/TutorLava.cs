@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class _avaScript : MonoBehaviour {
+public class TutorLava : MonoBehaviour {
 	public float lavaspeed;
 	
 	void Start () {
