@@ -59,7 +59,7 @@ public class TileCollision : MonoBehaviour {
 			
 	
 			//clone platform to be built. make it transparent and disable its collider box
-			PlatStore = (GameObject)Instantiate(Plat, transform.position-new Vector3(0, TileScript.TScale.y/2, 1), transform.rotation);	
+			PlatStore = Instantiate(Plat, transform.position-new Vector3(0, TileScript.TScale.y/2, 1), transform.rotation);	
 			PlatStore.GetComponent<BoxCollider> ().enabled = false;
 
 		//build instruction for right walls
@@ -76,14 +76,14 @@ public class TileCollision : MonoBehaviour {
 			
 	
 			//build overlay. make transparent and disable collider and make a right wall overlay
-			WallStoreR = (GameObject)Instantiate(WallRi, transform.position+new Vector3(TileScript.TScale.x/2, 0, -1), transform.rotation);	
+			WallStoreR = Instantiate(WallRi, transform.position+new Vector3(TileScript.TScale.x/2, 0, -1), transform.rotation);	
 			WallStoreR.GetComponent<BoxCollider> ().enabled = false;
 		} else if (CharacterScript.moveRight == false && build == 1 && WallL == false) {
 			
 
 			//build overlay. make transparent and disable collider and make a left wall overlay
 
-			WallStoreL = (GameObject)Instantiate(WallLe, transform.position-new Vector3(TileScript.TScale.x/2, 0, 1), transform.rotation);	
+			WallStoreL = Instantiate(WallLe, transform.position-new Vector3(TileScript.TScale.x/2, 0, 1), transform.rotation);	
 			WallStoreL.GetComponent<BoxCollider> ().enabled = false;
         } else if (build == 2 && rampplaced == true) { //ramp is facing the right and build instruction and flag signal ramp has been placed before, do nothing.
 			//only need one flag for ramps now that BOTH platform and ramp can be flipping for both actors
@@ -92,12 +92,12 @@ public class TileCollision : MonoBehaviour {
 	
 			//Left or right-facing?
 			if(CharacterScript.moveRight == true){
-			RampStore = (GameObject)Instantiate(Ramp, transform.position-new Vector3(0, 0, 1), TileScript.RampR);	
+			RampStore = Instantiate(Ramp, transform.position-new Vector3(0, 0, 1), TileScript.RampR);	
 			RampfaceR = true;
 			} else {
 				Quaternion Rampfacer = TileScript.RampR;
 				Rampfacer.z = -Rampfacer.z;
-				RampStore = (GameObject)Instantiate(Ramp, transform.position-new Vector3(0, 0, 1), Rampfacer);	
+				RampStore = Instantiate(Ramp, transform.position-new Vector3(0, 0, 1), Rampfacer);	
 				RampfaceR = false;
 			}
 			//disable collider
